@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class EmitcharacterParticle : Singleton<EmitcharacterParticle>
+{
+	public void EmitTheParticles()
+	{
+		GetComponent<ParticleEmitter>().Emit();
+	}
+}
