@@ -47,7 +47,7 @@ public static class Scene
 		GameObject root = Go("UI Root", null, active: false);
 		GameNavigationController navigation = root.AddComponent<GameNavigationController>();
 		Menus();
-		Panel<BasePanel>(State.WashingScene);
+		WashingScene();
 		Panel<BasePanel>(State.SpaScene);
 		navigation.panelPrefabs = panels.ToArray();
 
@@ -129,6 +129,137 @@ public static class Scene
 		unlocked.imageName = Go("Name", unlocked.gameObject).AddComponent<UILabel>();
 	}
 
+	static void WashingScene()
+	{
+		WashingScenePanel panel = Panel<WashingScenePanel>(State.WashingScene);
+		GameObject washing = panel.washingObject = Go("Washing", panel.gameObject);
+		UIProgressBar bar = Go("Bar", washing, active: false).AddComponent<UIProgressBar>();
+		GameObject lips = Go("Lips", washing, active: false);
+		GameObject list = Go("ItemsList", washing, -600, 0);
+		list.AddComponent<MyScrollView1>().pageWidth = 200;
+
+		UITexture liceTarget = Tex("LiceTarget", washing, 0, 100, 0, tag: "AntiLice");
+		Box(liceTarget.gameObject, 200);
+		Tween<TweenAlpha>(liceTarget.gameObject);
+		UITexture suds = Tex("Suds", washing, 0, 100, 0, tag: "Suds");
+		Box(suds.gameObject, 300);
+		GameObject dirt = Tex("Dirt", washing, 0, 100).gameObject;
+		UITexture flyawayHairs = Tex("FlyawayHairs", washing, 0, 100);
+		UITexture waterDrops = Tex("WaterDrops", washing, 0, 100, 0, tag: "WaterDrops");
+		Box(waterDrops.gameObject, 300);
+		UITexture conditionerTarget = Tex("ConditionerTarget", washing, 0, 100, 0, tag: "DummyConditioner");
+		Box(conditionerTarget.gameObject, 200);
+		Tween<TweenAlpha>(conditionerTarget.gameObject);
+		UITexture dryerTarget = Tex("DryerTarget", washing, 0, 100, 0, tag: "DummyDryer");
+		Box(dryerTarget.gameObject, 300);
+		GameObject lice = Go("Lice", washing, 0, 100);
+		GameObject[] lices = Enumerable.Range(1, 3).Select(i => Go("Louse" + i, lice, 40 * i - 80)).ToArray();
+		foreach (GameObject louse in lices)
+			louse.AddComponent<Rigidbody>();
+
+		ApplyLicesLotion lotion = Tool<ApplyLicesLotion>("Lotion", washing, true);
+		Tween<TweenRotation>(lotion.gameObject).to = new Vector3(0, 0, 40);
+		lotion.guesture = Hint(lotion.gameObject);
+		ApplyAntiLiceDrop liceDrop = Tool<ApplyAntiLiceDrop>("LiceDrop", washing);
+		lotion.AntiLiceDrop = liceDrop.gameObject;
+		Drop(liceDrop.gameObject);
+		liceDrop.lices = lices;
+		liceDrop.lips = lips;
+		liceDrop.guesture = Hint(liceDrop.gameObject);
+		liceDrop.progressBar = bar;
+
+		ApplyShampu shampu = Tool<ApplyShampu>("Shampu", washing);
+		Tween<TweenRotation>(shampu.gameObject).to = new Vector3(0, 0, 40);
+		shampu.LotionParticles = Go("ShampuPour", washing).AddComponent<ParticleEmitter>();
+		shampu.guesture = Hint(shampu.gameObject);
+		ApplyShampuSpongue sponge = Tool<ApplyShampuSpongue>("Sponge", washing);
+		shampu.shampuSpongue = sponge.gameObject;
+		sponge.dirt = dirt;
+		sponge.flyawayHairs = flyawayHairs;
+		sponge.myscrollview = list;
+		sponge.lips = lips;
+		sponge.bubbleParticles = Go("Bubbles", washing).AddComponent<ParticleEmitter>();
+		sponge.guesture = Hint(sponge.gameObject);
+		sponge.progressBar = bar;
+
+		ApplyShower1 shower = Forwarded<ApplyShower1>("Shower", washing, "Spressing", "SReleasing");
+		shower.showerParticles = Go("Spray", shower.transform.parent.gameObject).AddComponent<ParticleEmitter>();
+		shower.gesture = Hint(shower.transform.parent.gameObject);
+		shower.progressBar = bar.gameObject;
+		shower.waterDrops = waterDrops.gameObject;
+
+		ApplyTowel towel = Tool<ApplyTowel>("Towel", washing);
+		towel.myscrollview = list;
+		towel.lips = lips;
+		towel.guesture = Hint(towel.gameObject);
+		towel.progressBar = bar;
+
+		ApplyConditioner conditioner = Tool<ApplyConditioner>("Conditioner", washing);
+		Tween<TweenRotation>(conditioner.gameObject).to = new Vector3(0, 0, 40);
+		conditioner.guesture = Hint(conditioner.gameObject);
+		ApplyConditionerDrop conditionerDrop = Tool<ApplyConditionerDrop>("ConditionerDrop", washing);
+		conditioner.conditionerDrop = conditionerDrop.gameObject;
+		Drop(conditionerDrop.gameObject);
+		Tween<TweenRotation>(conditionerDrop.gameObject).to = new Vector3(0, 0, 360);
+		conditionerDrop.lips = lips;
+		conditionerDrop.guesture = Hint(conditionerDrop.gameObject);
+		conditionerDrop.progressBar = bar;
+
+		ApplyDryer dryer = Tool<ApplyDryer>("Dryer", washing);
+		dryer.backHairsLeft = Tex("BackHairLeft", washing, 0, 100, active: false);
+		dryer.frontHairsLeft = Tex("FrontHairLeft", washing, 0, 100, active: false);
+		dryer.backHairsRight = Tex("BackHairRight", washing, 0, 100, active: false);
+		dryer.frontHairsRight = Tex("FrontHairRight", washing, 0, 100, active: false);
+		dryer.defualtHairs = Tex("DefaultHair", washing, 0, 100).gameObject;
+		dryer.lips = lips;
+		dryer.guesture = Hint(dryer.gameObject);
+		dryer.progressBar = bar;
+
+		GameObject next = Go("Next", washing, 500, -300, false);
+		panel.washingItems = new[] { shampu.gameObject, shower.transform.parent.gameObject, towel.gameObject, conditioner.gameObject, dryer.gameObject, next };
+
+		MakeOverPanel makeOver = Go("MakeOver", panel.gameObject, active: false).AddComponent<MakeOverPanel>();
+		panel.makeoverObject = makeOver.gameObject;
+		GameObject girl = makeOver.girlObject = Go("Girl", makeOver.gameObject);
+		Tween<TweenPosition>(girl).to = new Vector3(-300, 0, 0);
+		makeOver.defaultBackHairs = Tex("DefaultBackHair", girl);
+		makeOver.MakeOverhairback = Tex("HairBack", girl);
+		makeOver.dress1 = Go("Dress1", girl, active: false);
+		makeOver.dress2 = Go("Dress2", girl, active: false);
+		makeOver.dress3 = Go("Dress3", girl, active: false);
+		makeOver.dress4 = Go("Dress4", girl, active: false);
+		makeOver.defaultfrontHairs = Tex("DefaultFrontHair", girl);
+		makeOver.MakeOverhairFront = Tex("HairFront", girl, active: false);
+		makeOver.addOn = Tex("AddOn", girl);
+		makeOver.glasses = Tex("Glasses", girl);
+		makeOver.eyeLid = Go("EyeLid", girl, active: false);
+		makeOver.lips = Go("Lips", girl, active: false);
+		GameObject items = makeOver.makeoverObject = Go("Items", makeOver.gameObject);
+		makeOver.subscrollViewbg = Go("ListBackground", items, active: false);
+		GameObject[] lists = new[] { "HairList", "AddOnList", "GlassesList" }.Select(n => Go(n, items, active: false)).ToArray();
+		makeOver.subScrollViews = lists;
+		GameObject[] slides = lists.Select(l => Go("Slide", l)).ToArray();
+		foreach (GameObject s in slides)
+		{
+			Tween<TweenPosition>(s).from = new Vector3(0, -300, 0);
+			Go("Bin", s);
+		}
+		makeOver.hairsInGrid = Cells(slides[0], Names("", 21));
+		makeOver.addOnInGrid = Cells(slides[1], Names("AddOn", 15));
+		makeOver.glassesInGrid = Cells(slides[2], Names("Glasses", 15));
+		makeOver.nextButton = Go("Next", items, 500, -300, false);
+		makeOver.finalScreenObject = Final(makeOver.gameObject);
+	}
+
+	static GameObject Final(GameObject parent)
+	{
+		FinalScreenPanel final = Go("Final", parent, active: false).AddComponent<FinalScreenPanel>();
+		final.buttons = new[] { "Home", "NextCharacter", "Share", "Rate", "MoreGames" }.Select(n => Go(n, final.gameObject)).ToArray();
+		final.zalvoVoLogo = Go("CompanyLogo", final.gameObject, active: false);
+		final.gameLogo = Go("GameLogo", final.gameObject, active: false);
+		return final.gameObject;
+	}
+
 	static T Panel<T>(State state, bool popup = false) where T : BasePanel
 	{
 		T panel = Go(state.ToString(), prefabs).AddComponent<T>();
@@ -174,6 +305,14 @@ public static class Scene
 	}
 
 	/// <summary>
+	/// The gesture that shows how to use a tool; it comes out with the tool.
+	/// </summary>
+	static GameObject Hint(GameObject tool)
+	{
+		return Go("Hint", tool);
+	}
+
+	/// <summary>
 	/// Grid cells named after catalogue keys, each with a thumbnail and its lock overlay as first child.
 	/// </summary>
 	static GameObject[] Cells(GameObject parent, params string[] keys)
@@ -185,5 +324,51 @@ public static class Scene
 			Go("Lock", cell);
 		}
 		return cells;
+	}
+
+	static string[] Names(string prefix, int count)
+	{
+		return Enumerable.Range(1, count).Select(i => prefix + i).ToArray();
+	}
+
+	/// <summary>
+	/// A tool that takes its own press and drag.
+	/// </summary>
+	static T Tool<T>(string name, GameObject parent, bool active = false) where T : MonoBehaviour
+	{
+		GameObject g = Go(name, parent, -400, -300, active);
+		Box(g, 60);
+		g.AddComponent<UITexture>().mainTexture = new Texture { name = name };
+		g.AddComponent<UIDragObject>();
+		return g.AddComponent<T>();
+	}
+
+	/// <summary>
+	/// A tool pressed through its parent: the parent takes the press and the drag, and its UIEventTrigger calls the
+	/// tool's press and release methods.
+	/// </summary>
+	static T Forwarded<T>(string name, GameObject parent, string press, string release, bool active = false, float size = 60, float x = 300) where T : MonoBehaviour
+	{
+		GameObject holder = Go(name, parent, x, -300, active);
+		holder.AddComponent<UIDragObject>();
+		GameObject tip = Go(name + "Tip", holder);
+		Box(tip, size);
+		T tool = tip.AddComponent<T>();
+		UIEventTrigger trigger = holder.AddComponent<UIEventTrigger>();
+		trigger.onPress.Add(new EventDelegate(tool, press));
+		trigger.onRelease.Add(new EventDelegate(tool, release));
+		return tool;
+	}
+
+	/// <summary>
+	/// A drop that a bottle pours: it falls beside the head and grows.
+	/// </summary>
+	static void Drop(GameObject drop)
+	{
+		drop.SetActive(false);
+		TweenPosition fall = Tween<TweenPosition>(drop);
+		fall.from = new Vector3(250, 400, 0);
+		fall.to = new Vector3(250, 250, 0);
+		Tween<TweenScale>(drop).from = new Vector3(0, 0, 0);
 	}
 }
