@@ -48,7 +48,7 @@ public static class Scene
 		GameNavigationController navigation = root.AddComponent<GameNavigationController>();
 		Menus();
 		WashingScene();
-		Panel<BasePanel>(State.SpaScene);
+		SpaScene();
 		navigation.panelPrefabs = panels.ToArray();
 
 		foreach (GameObject g in new[] { manager, sound, shine, character, lice, root })
@@ -251,6 +251,119 @@ public static class Scene
 		makeOver.finalScreenObject = Final(makeOver.gameObject);
 	}
 
+	static void SpaScene()
+	{
+		SpaScenePanel panel = Panel<SpaScenePanel>(State.SpaScene);
+		GameObject spa = panel.spaObject = Go("Spa", panel.gameObject);
+		GameObject bar = Go("Bar", Go("BarHolder", spa, active: false));
+		bar.AddComponent<UIProgressBar>();
+
+		UITexture dirt = Tex("Dirt", spa, 0, 100, tag: "Dirt");
+		Box(dirt.gameObject, 300);
+		ApplyShower shower = Forwarded<ApplyShower>("Shower", spa, "Spressing", "SReleasing", true);
+		shower.showerParticles = Go("Spray", shower.transform.parent.gameObject).AddComponent<ParticleEmitter>();
+		shower.gesture = Hint(shower.transform.parent.gameObject);
+		shower.progressBar = bar;
+
+		Box(Tex("DarkCircles", spa, 0, 150, tag: "DarkCircles").gameObject, 200);
+		ApplyEyeRoller roller = Forwarded<ApplyEyeRoller>("EyeRoller", spa, "Parentpressing", "ParentReleasing");
+		Tween<TweenRotation>(roller.transform.parent.gameObject).to = new Vector3(0, 0, 30);
+		roller.gesture = Hint(roller.transform.parent.gameObject);
+		roller.progressBar = bar;
+
+		ApplyPLucker plucker = Forwarded<ApplyPLucker>("Plucker", spa, "OnParentPressed", "OnParentReleased", size: 20);
+		GameObject pluckerHolder = plucker.transform.parent.gameObject;
+		Tween<TweenRotation>(pluckerHolder).to = new Vector3(0, 0, 30);
+		Box(pluckerHolder, 60);
+		GameObject[] hairs = Enumerable.Range(1, 5).Select(i => Box(Go("Hair" + i, spa, 100 * i - 300, 250, tag: "Hair" + i), 20).gameObject).ToArray();
+		plucker.Hair1 = hairs[0];
+		plucker.Hair2 = hairs[1];
+		plucker.Hair3 = hairs[2];
+		plucker.Hair4 = hairs[3];
+		plucker.Hair5 = hairs[4];
+		plucker.tray = Tray("Tray", spa, 400);
+		plucker.Gesture = Hint(plucker.transform.parent.gameObject);
+		plucker.shadow = Go("PluckerShadow", spa, 300, -300);
+		plucker.progressBar = bar;
+
+		ApplyPimplePopper popper = Forwarded<ApplyPimplePopper>("PimplePopper", spa, "OnPress", "OnParentRelease", size: 20);
+		Tween<TweenRotation>(popper.transform.parent.gameObject).to = new Vector3(0, 0, 30);
+		for (int i = 1; i <= 5; i++)
+			Box(Go("Pimple" + i, spa, 100 * i - 300, 0, tag: "Pimple"), 20);
+		popper.pimplePoperGesture = Hint(popper.transform.parent.gameObject);
+		popper.progressBar = bar;
+
+		GameObject mask = Go("Mask", spa, 300, -300, false);
+		ApplyMaskDrop maskCream = Box(Go("MaskCream", mask), 60).gameObject.AddComponent<ApplyMaskDrop>();
+		maskCream.gameObject.AddComponent<UIDragObject>();
+		maskCream.gesture = Hint(mask);
+		maskCream.progressBar = bar;
+		Box(Tex("FaceMask", spa, 0, 100, 0, tag: "Mask").gameObject, 300);
+
+		ApplyShower2 shower1 = Forwarded<ApplyShower2>("Shower1", spa, "Spressing", "SReleasing");
+		shower1.showerParticles = Go("Spray", shower1.transform.parent.gameObject).AddComponent<ParticleEmitter>();
+		shower1.gesture = Hint(shower1.transform.parent.gameObject);
+		shower1.progressBar = bar;
+
+		ApplyTweezer tweezer = Forwarded<ApplyTweezer>("Tweezer", spa, "OnParentPressed", "OnParentReleased", true, 20, -300);
+		Box(tweezer.transform.parent.gameObject, 60);
+		tweezer.dummyFOrParent = Go("TweezerRest", spa, -300, -300);
+		GameObject[] brows = Enumerable.Range(1, 3).Select(i => Box(Go("UniBrow" + i, spa, 50 * i - 100, 200, tag: "UniBrow" + i), 20).gameObject).ToArray();
+		tweezer.UniBrow1 = brows[0];
+		tweezer.UniBrow2 = brows[1];
+		tweezer.UniBrow3 = brows[2];
+		tweezer.tray = Tray("TweezerTray", spa, -400);
+		tweezer.normalLips = new Texture { name = "NormalLips" };
+		tweezer.disgustLips = new Texture { name = "DisgustLips" };
+		tweezer.lips = Tex("Lips", spa, 0, 0);
+		tweezer.lips.mainTexture = tweezer.normalLips;
+		tweezer.Blink = new[] { Tex("LidLeft", spa), Tex("LidRight", spa) };
+		tweezer.OpenLidTexture = new Texture { name = "OpenLid" };
+		tweezer.leftEye = Go("LeftEye", spa);
+		tweezer.eyeForTweezer = Go("SquintEye", spa, active: false);
+		tweezer.progressBar = bar;
+		tweezer.guestures = Hint(tweezer.transform.parent.gameObject);
+
+		GameObject next = Go("Next", spa, 500, -300, false);
+		panel.spaItems = new[] { roller.transform.parent.gameObject, pluckerHolder, popper.transform.parent.gameObject, mask, shower1.transform.parent.gameObject,
+			Go("PluckerAndPimplePopper", spa, active: false), Go("MaskAndShower1", spa, active: false), next };
+
+		MakeOverScript makeUp = Go("MakeUp", panel.gameObject, active: false).AddComponent<MakeOverScript>();
+		panel.makeoverObject = makeUp.gameObject;
+		GameObject girl = Go("Girl", makeUp.gameObject);
+		makeUp.Blink = Go("OpenEyes", girl);
+		UITexture closedEyes = Tex("ClosedEyes", girl, active: false);
+		makeUp.Blink1 = closedEyes.gameObject;
+		UITexture lensLeft = Tex("LensLeft", makeUp.Blink);
+		UITexture lensRight = Tex("LensRight", makeUp.Blink);
+		makeUp.girlFeatures = new[] { Tex("Body", girl), Tex("Eyes", makeUp.Blink), lensLeft, Tex("Lids", makeUp.Blink1), closedEyes, lensRight };
+		makeUp.bodyItems = new[] { Tex("Lipstick", girl), Tex("EyeShade", girl), Tex("Blush", girl), lensLeft, Tex("Hair", girl), lensRight };
+		makeUp.lenses = Enumerable.Range(0, 3).Select(i => new Texture { name = "Lens" + i }).ToArray();
+		GameObject items = makeUp.makeoverObject = Go("Items", makeUp.gameObject);
+		makeUp.subscrollViewbg = Go("ListBackground", items, active: false);
+		string[] lists = { "LipSticks", "EyeShades", "BlushOns", "Lenses", "Hairs" };
+		makeUp.subScrollViews = lists.Select(n => Go(n, items, active: false)).ToArray();
+		string[] gridNames = { "LipStickGrid", "EyeShadeGrid", "BlushOnGrid", "LensGrid", "HairGrid" };
+		GameObject[] grids = gridNames.Select((n, i) => Go(n, makeUp.subScrollViews[i])).ToArray();
+		foreach (GameObject g in grids)
+		{
+			g.AddComponent<MyScrollView1>().pageWidth = 600;
+			Go("bin", g);
+		}
+		makeUp.lipStickGrid = grids[0];
+		makeUp.eyeShadesGrid = grids[1];
+		makeUp.blushOnGrid = grids[2];
+		makeUp.lensesGrid = grids[3];
+		makeUp.hairsGrid = grids[4];
+		makeUp.lipStickInGrid = Cells(grids[0], Names("", 12));
+		makeUp.eyeShadesInGrid = Cells(grids[1], Names("", 12));
+		makeUp.blushOnInGrid = Cells(grids[2], Names("", 12));
+		makeUp.lensesInGrid = Cells(grids[3], Names("", 12));
+		makeUp.hairsInGrid = Cells(grids[4], Names("", 12));
+		makeUp.nextButton = Go("Next", items, 500, -300, false);
+		makeUp.finalObject = Final(makeUp.gameObject);
+	}
+
 	static GameObject Final(GameObject parent)
 	{
 		FinalScreenPanel final = Go("Final", parent, active: false).AddComponent<FinalScreenPanel>();
@@ -370,5 +483,15 @@ public static class Scene
 		fall.from = new Vector3(250, 400, 0);
 		fall.to = new Vector3(250, 250, 0);
 		Tween<TweenScale>(drop).from = new Vector3(0, 0, 0);
+	}
+
+	static GameObject Tray(string name, GameObject parent, float x)
+	{
+		GameObject tray = Go(name, parent, x + 300, -100, tag: "Tray");
+		Box(tray, 100);
+		TweenPosition slide = Tween<TweenPosition>(tray);
+		slide.from = new Vector3(x + 300, -100, 0);
+		slide.to = new Vector3(x, -100, 0);
+		return tray;
 	}
 }
