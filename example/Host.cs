@@ -66,7 +66,7 @@ public class Host
 	void Call(string handler, string arg)
 	{
 		int dot = handler.LastIndexOf('.');
-		Type type = typeof(GameManager).Assembly.GetType(handler.Substring(0, Math.Max(dot, 0))) ?? throw new ArgumentException("No type in " + handler);
+		Type type = (dot < 0 ? null : typeof(GameManager).Assembly.GetType(handler.Substring(0, dot))) ?? throw new ArgumentException("Unknown command " + handler);
 		Object target = Object.FindObjectOfType(type) ?? throw new ArgumentException("No live " + type.Name);
 		MethodInfo method = type.GetMethod(handler.Substring(dot + 1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) ?? throw new ArgumentException("No method " + handler);
 		ParameterInfo[] parameters = method.GetParameters();

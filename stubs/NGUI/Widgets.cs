@@ -8,7 +8,6 @@ public class UIWidget : MonoBehaviour
 	public enum AspectRatioSource
 	{
 		Free,
-		BasedOnWidth,
 		BasedOnHeight
 	}
 
