@@ -221,7 +221,9 @@ public class HairSalonTests : SceneTest
 		Run("MakeOverPanel.GlassesItemClicked Glasses9");
 		Assert.Equal("Glasses9", Get<UITexture>("Girl/Glasses").mainTexture.name);
 		Assert.True(Active("Items/Next"));
-		Run("MakeOverPanel.HairItemClicked HairList/Slide/5", "MakeOverPanel.AddOnItemClicked AddOn4", "MakeOverPanel.NextButtonClicked", "wait 0.5");
+		Run("MakeOverPanel.GlassesItemClicked GlassesList/Slide/Bin");
+		Assert.Null(Get<UITexture>("Girl/Glasses").mainTexture);
+		Run("MakeOverPanel.GlassesItemClicked Glasses9", "MakeOverPanel.HairItemClicked HairList/Slide/5", "MakeOverPanel.AddOnItemClicked AddOn4", "MakeOverPanel.NextButtonClicked", "wait 0.5");
 		Assert.Equal(new[] { "5", "AddOn4", "Glasses9" }, new[] { GameManager.Instance.hairName, GameManager.Instance.addOnName, GameManager.Instance.glassesName });
 		Assert.Equal(-300, Find("Girl").transform.localPosition.x);
 		Assert.False(Active("Items"));

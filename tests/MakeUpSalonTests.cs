@@ -222,6 +222,7 @@ public class MakeUpSalonTests : SceneTest
 		Assert.Null(GameManager.Instance.hairName);
 		Run("MakeOverScript.NextButtonClick");
 		Assert.False(Active("MakeUp/Items"));
+		Assert.True(Active("MakeUp/Final"));
 		Run("FinalScreenPanel.HomeButtonPressed");
 		Assert.False(Live<SpaScenePanel>());
 		Assert.True(Live<MainMenuPanel>());
