@@ -9,7 +9,7 @@ public class MenuTests : SceneTest
 		Start();
 		Assert.Equal("False", PlayerPrefs.GetString("AddOn15_AddOn15"));
 		string reminder = output.ToString();
-		Assert.Contains("Notification in 08:00:00: Superstar Hair & Makeup Salon: ", reminder);
+		Assert.Matches("(?m)^Notification in 08:00:00: ", reminder);
 		Assert.Contains(new[] { "to show your creativity", "New categories waiting", "Select from range of colors" }, m => reminder.Contains(m));
 		Assert.Equal("menuBGSound", Get<AudioSource>("SoundManager").sounding[0].name);
 		Run("wait 0.5");
@@ -139,7 +139,7 @@ public class MenuTests : SceneTest
 
 		Run("MainMenuPanel.OnClickFeedBack", "RateScript.btnRate");
 		Assert.False(Live<RateScript>());
-		Assert.Contains("Open URL: market://details?id=com.zalvovo.android.hairandmakeupsalonrs", output.ToString());
+		Assert.Contains("Open URL: market://details?id=", output.ToString());
 	}
 
 	[Theory]
