@@ -40,6 +40,9 @@ public class ApplyConditionerDrop : MonoBehaviour
             if (other.gameObject.GetComponent<UITexture>().alpha > 1)
             {
 				SoundManager.Instance.StopInGameLoop ();
+                // Turning off the collider ends further trigger stays, so this completion block
+                // runs once.
+                gameObject.GetComponent<BoxCollider>().enabled = false;
                 // Clearing the texture hides the drop while the dummy fades out.
                 gameObject.GetComponent<UITexture>().mainTexture = null;
                 other.gameObject.GetComponent<TweenAlpha>().PlayForward();

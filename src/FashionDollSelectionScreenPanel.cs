@@ -121,10 +121,17 @@ public class FashionDollSelectionScreenPanel : BasePanel
 	public void SwitchPanel()
 	{
 		// Checked again because an impression may appear during the delay. If one is showing, the
-		// switch is dropped.
+		// switch is dropped and the colliders are turned back on, so a character can be picked again.
 		if(!ChartboostSDK.Chartboost.isImpressionVisible())
 		{
 			GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WashingScene);
+		}
+		else
+		{
+			foreach (GameObject g in selectionButtons)
+			{
+				g.GetComponent<BoxCollider> ().enabled = true;
+			}
 		}
 	}
 

@@ -1,5 +1,5 @@
-// Stand-in for the Chartboost SDK: there is no ad network here, so no more-apps page is ever cached and no
-// impression is ever on screen.
+// Stand-in for the Chartboost SDK: there is no ad network here, so no more-apps page is ever cached, and an
+// impression is on screen only while a test's own call sets impressionVisible.
 using System;
 
 namespace ChartboostSDK
@@ -21,9 +21,11 @@ namespace ChartboostSDK
 			Console.WriteLine("Chartboost: more apps");
 		}
 
+		public static bool impressionVisible;
+
 		public static bool isImpressionVisible()
 		{
-			return false;
+			return impressionVisible;
 		}
 	}
 }

@@ -163,6 +163,7 @@ public class HairSalonTests : SceneTest
 		Run("wait 1");
 		Assert.True(Active("Dryer"));
 		Assert.False(Active("ConditionerDrop"));
+		Assert.True(Get<UITexture>("ConditionerTarget").alpha < 0.01f);
 	}
 
 	[Fact]

@@ -33,6 +33,18 @@ public class SelectionTests : SceneTest
 	}
 
 	[Fact]
+	public void AdShownDuringPickDelayDropsSwitchAndFreesCharacters()
+	{
+		ToSalon("HairSalon");
+		Run("FashionDollSelectionScreenPanel.OnCharacterSelection 2");
+		ChartboostSDK.Chartboost.impressionVisible = true;
+		Run("wait 2");
+		ChartboostSDK.Chartboost.impressionVisible = false;
+		Assert.True(Live<FashionDollSelectionScreenPanel>());
+		Assert.True(Get<BoxCollider>("0").enabled);
+	}
+
+	[Fact]
 	public void LockedHairCharacterLeavesGridShortAndOpensUnlock()
 	{
 		Start();
