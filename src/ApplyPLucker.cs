@@ -104,7 +104,8 @@ public class ApplyPLucker : MonoBehaviour {
 			transform.localEulerAngles = new Vector3(0,0,-7);
 		
 			// All hair colliders are turned off while a hair is held, so the tweezers cannot pick
-			// up a second one. They are turned back on when the hair is dropped at the tray.
+			// up a second one. Those not plucked yet are turned back on when the hair is dropped at
+			// the tray.
 			Hair1.gameObject.GetComponent<BoxCollider>().enabled =false;
 			Hair2.gameObject.GetComponent<BoxCollider>().enabled =false;
 			Hair3.gameObject.GetComponent<BoxCollider>().enabled =false;
@@ -150,11 +151,11 @@ public class ApplyPLucker : MonoBehaviour {
 			{ 
 				TweenPosition.Begin (transform.GetChild(0).gameObject, 0.3f , pos, true);
 
-				Hair1.gameObject.GetComponent<BoxCollider>().enabled =true;
-				Hair2.gameObject.GetComponent<BoxCollider>().enabled =true;
-				Hair3.gameObject.GetComponent<BoxCollider>().enabled =true;
-				Hair4.gameObject.GetComponent<BoxCollider>().enabled =true;
-				Hair5.gameObject.GetComponent<BoxCollider>().enabled =true;
+				Hair1.gameObject.GetComponent<BoxCollider>().enabled =!Hair1check;
+				Hair2.gameObject.GetComponent<BoxCollider>().enabled =!Hair2check;
+				Hair3.gameObject.GetComponent<BoxCollider>().enabled =!Hair3check;
+				Hair4.gameObject.GetComponent<BoxCollider>().enabled =!Hair4check;
+				Hair5.gameObject.GetComponent<BoxCollider>().enabled =!Hair5check;
 
 				// The delivered hair loses its collider before it is reparented to the tray, so
 				// the re-enable just above does not make it pickable again.

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Popper for five pimples. Each pop animates the bar by 0.25, and the fifth pop ends the task.
+/// Popper for five pimples. Each pop animates the bar by 0.2, and the fifth pop ends the task.
 /// </summary>
 public class ApplyPimplePopper : MonoBehaviour {
 
@@ -31,9 +31,9 @@ public class ApplyPimplePopper : MonoBehaviour {
 	{
 		if ((!isPopperDone) && (progressCheck)) {
 			
-			// The bar rises by 0.01 per frame until it is 0.25 above the value at the latest pop.
-			// Four pops reach 1.0. The fifth is capped by the bar's own limit.
-			if(progressBar.GetComponent<UIProgressBar>().value <(progressvalue1+0.25f))
+			// The bar rises by 0.01 per frame until it is 0.2 above the value at the latest pop.
+			// Five pops reach 1.0.
+			if(progressBar.GetComponent<UIProgressBar>().value <(progressvalue1+0.2f))
 			{
 				progressBar.GetComponent<UIProgressBar>().value = progressBar.GetComponent<UIProgressBar>().value +0.01f;
 			}
@@ -59,10 +59,9 @@ public class ApplyPimplePopper : MonoBehaviour {
 	}
 	public void OnParentRelease()
 	{
-		pimplePoperGesture.gameObject.SetActive(true);
+		pimplePoperGesture.gameObject.SetActive(pimpleCount <5);
 		this.transform.parent.gameObject.GetComponent<TweenRotation>().PlayReverse();
-		// The gesture is already shown on the line above whatever the count, so this check has no
-		// extra effect.
+		// The gesture shows again only while pimples are left.
 		if(pimpleCount <5)
 		{
 			pimplePoperGesture.SetActive(true);

@@ -155,9 +155,10 @@ public class ApplyTweezer : MonoBehaviour {
 			if(transform.childCount>0)
 			{
 				TweenPosition.Begin(transform.GetChild(0).gameObject,0.3f,abc,true);
-				UniBrow1.gameObject.GetComponent<BoxCollider>().enabled = true;
-				UniBrow2.gameObject.GetComponent<BoxCollider>().enabled = true;
-				UniBrow3.gameObject.GetComponent<BoxCollider>().enabled = true;
+				// Only pieces not plucked yet can be picked up again.
+				UniBrow1.gameObject.GetComponent<BoxCollider>().enabled = !UniBrow1check;
+				UniBrow2.gameObject.GetComponent<BoxCollider>().enabled = !UniBrow2check;
+				UniBrow3.gameObject.GetComponent<BoxCollider>().enabled = !UniBrow3check;
 				// The dropped piece keeps its collider off, so it cannot be picked up again from
 				// the tray.
 				transform.GetChild(0).GetComponent<BoxCollider>().enabled = false;

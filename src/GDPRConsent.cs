@@ -31,9 +31,10 @@ public class GDPRConsent : BasePanel
 		Singleton<GameManager>.Instance.OnAnalyticsComponentEnable();
 		GoogleAnalytics.LogScreenView ("GDPRConsent Screen");
 		// Stops the button's scale animation so the tick shows on a still button. The menu follows
-		// after one second.
+		// after one second; another tap meanwhile starts the wait again, so it is pushed once.
 		Obj.GetComponent<TweenScale> ().enabled = false;
 		tick.SetActive (true);
+		StopCoroutine ("OnResumeGame");
 		StartCoroutine ("OnResumeGame");
 	}
 	

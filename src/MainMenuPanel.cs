@@ -36,7 +36,9 @@ public class MainMenuPanel : BasePanel
 	{
 		EmitShineParticles.Instance.EmitTheParticles ();
 		Singleton<SoundManager>.Instance.PlayButtonSound ();
-		// The push waits 1.5 seconds so the particles play first.
+		// The push waits 1.5 seconds so the particles play first. Another tap meanwhile starts the
+		// wait again, so the panel is pushed once.
+		CancelInvoke ();
 		Invoke ("DelayedSelection",1.5f);
 	}
 	

@@ -124,7 +124,7 @@ public class MakeUpSalonTests : SceneTest
 		{
 			Run("drag PimplePopper onto Pimple" + i, "wait 0.4");
 			Assert.False(Active("Pimple" + i));
-			Assert.InRange(Get<UIProgressBar>("Spa/BarHolder/Bar").value, 0.25f * i, 0.25f * i + 0.02f);
+			Assert.InRange(Get<UIProgressBar>("Spa/BarHolder/Bar").value, 0.2f * i, 0.2f * i + 0.04f);
 		}
 		Run("drag PimplePopper onto Pimple5", "wait 0.9");
 		Assert.Equal(1, Get<UIProgressBar>("Spa/BarHolder/Bar").value);

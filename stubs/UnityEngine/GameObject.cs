@@ -200,9 +200,14 @@ namespace UnityEngine
 
 		public void StartCoroutine(string methodName)
 		{
-			PlayerLoop.Routine routine = new PlayerLoop.Routine { owner = this, steps = (System.Collections.IEnumerator)GetType().GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(this, null) };
+			PlayerLoop.Routine routine = new PlayerLoop.Routine { owner = this, methodName = methodName, steps = (System.Collections.IEnumerator)GetType().GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(this, null) };
 			PlayerLoop.routines.Add(routine);
 			PlayerLoop.Resume(routine);
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			PlayerLoop.routines.RemoveAll(r => r.owner == this && r.methodName == methodName);
 		}
 	}
 }

@@ -33,6 +33,7 @@ namespace UnityEngine
 		internal class Routine
 		{
 			public MonoBehaviour owner;
+			public string methodName;
 			public IEnumerator steps;
 			public float resume;
 		}
