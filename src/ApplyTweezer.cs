@@ -150,11 +150,11 @@ public class ApplyTweezer : MonoBehaviour {
 		if(other.tag == "Tray")
 		{
 			progressCheck = true;
-			Vector3 abc = new Vector3(other.transform.position.x + 0.21f,other.transform.position.y +0.05f,0f);
+			Vector3 pos = new Vector3(other.transform.position.x + 0.21f,other.transform.position.y +0.05f,0f);
 			// Touching the tray with an empty tweezer only restarts the bar fill.
 			if(transform.childCount>0)
 			{
-				TweenPosition.Begin(transform.GetChild(0).gameObject,0.3f,abc,true);
+				TweenPosition.Begin(transform.GetChild(0).gameObject,0.3f,pos,true);
 				// Only pieces not plucked yet can be picked up again.
 				UniBrow1.gameObject.GetComponent<BoxCollider>().enabled = !UniBrow1check;
 				UniBrow2.gameObject.GetComponent<BoxCollider>().enabled = !UniBrow2check;
