@@ -177,7 +177,7 @@ public class SoundManager : Singleton <SoundManager>
 	public void StopInGameLoop()
 	{
 		// Stops whatever clip is playing on the effect source.
-		inGameLoopAudioSource.Stop ();;
+		inGameLoopAudioSource.Stop ();
 	}
 	
 	public void PlayPopperSound()
